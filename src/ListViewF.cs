@@ -1,0 +1,8 @@
+using System.Windows.Controls;
+
+namespace ControlLib
+{
+    public class ListViewF : ListView
+    {
+    }
+}
