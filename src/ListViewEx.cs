@@ -120,9 +120,9 @@ namespace ControlLib
         private readonly IComparer stdComp;
         public InvertedComparer(IComparer comp) { stdComp = comp; }
         /// <summary>
-        /// Negating the wrapped result flips the order for every pair; a zero from the wrapped
-        /// comparer stays zero, so equal items stay equal.
+        /// Comparing with the arguments swapped flips the order for every pair (negating would not
+        /// flip int.MinValue); a zero from the wrapped comparer stays zero, so equal items stay equal.
         /// </summary>
-        public int Compare(object o1, object o2) { return -(stdComp.Compare(o1, o2)); }
+        public int Compare(object o1, object o2) { return stdComp.Compare(o2, o1); }
     }
 }
