@@ -65,8 +65,8 @@ namespace ControlLib
             // Get the clicked object
             var gvh = e.OriginalSource as GridViewColumnHeader;
 
-            // cast to GridViewColHeader
-            if (gvh != null)
+            // cast to GridViewColHeader; the filler header right of the last column has no column to sort
+            if (gvh != null && gvh.Column != null)
             {
                 // Check the clicked object
                 if (gvh != lastClicked)
