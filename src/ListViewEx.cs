@@ -59,9 +59,6 @@ namespace ControlLib
         /// <param name="e"></param>
         public void GridViewColumnHeaderClickedHandler(object sender, RoutedEventArgs e)
         {
-            // 0.b Get the current listview
-            var lv = sender as ListView;
-
             // Get the clicked object
             var gvh = e.OriginalSource as GridViewColumnHeader;
 
